@@ -12,12 +12,6 @@ using CORE.Domain.Entities;
 using System.ServiceModel;
 using CORE.BackOffice.UI.Models;
 using Ninject;
-using CORE.Infrastructure.CrossCutting.Adapter;
-using PdfSharp.Pdf;
-using PdfSharp;
-using TheArtOfDev.HtmlRenderer.PdfSharp;
-using HtmlRenderer;
-using TheArtOfDev.HtmlRenderer.Pdf;
 
 namespace CORE.BackOffice.UI.Controllers
 {

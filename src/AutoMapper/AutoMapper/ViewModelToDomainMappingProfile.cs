@@ -26,7 +26,7 @@ namespace CORE.BackOffice.UI.AutoMapper.AutoMapper
         /// All view model to entity maps are declared in this method. A pair missing here has no
         /// map from this profile.
         /// </summary>
-        protected override void Configure()
+        public ViewModelToDomainMappingProfile()
         {
 
             #region User

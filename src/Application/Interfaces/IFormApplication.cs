@@ -1,0 +1,6 @@
+namespace CORE.Application.Interfaces
+{
+    public interface IFormApplication
+    {
+    }
+}

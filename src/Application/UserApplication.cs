@@ -1,0 +1,8 @@
+using CORE.Application.Interfaces;
+
+namespace CORE.Application
+{
+    public class UserApplication : IUserApplication
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CORE.BackOffice.UI.Models
+{
+    public enum StatusReturn
+    {
+        Success,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,7 @@
+namespace CORE.BackOffice.UI.ViewModels.Funcionario
+{
+    public class FuncionarioFilterViewModel
+    {
+        public string Nome { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace CORE.BackOffice.UI.ViewModels.Funcionario
+{
+    public class OcorrenciaViewModel
+    {
+        public int IdOcorrencia { get; set; }
+        public Guid IdFuncionario { get; set; }
+        public string Nome { get; set; }
+        public string Descricao { get; set; }
+        public DateTime DtOcorrencia { get; set; }
+        public bool FlActive { get; set; }
+        public Guid CreateUser { get; set; }
+        public Guid? UserModified { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace CORE.BackOffice.UI.ViewModels.Loja
+{
+    public class LojaFilterViewModel
+    {
+        public Guid IdLoja { get; set; }
+        public string Nome { get; set; }
+        public string CNPJ { get; set; }
+        public string Descricao { get; set; }
+        public bool FL_ACTIVE { get; set; }
+    }
+}

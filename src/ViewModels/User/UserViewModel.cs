@@ -1,0 +1,16 @@
+using System;
+
+namespace CORE.BackOffice.UI.ViewModels.User
+{
+    public class UserViewModel
+    {
+        public Guid ID_USER { get; set; }
+        public int ID_PROFILE { get; set; }
+        public string NAME_USER { get; set; }
+        public string LOGIN_USER { get; set; }
+        public string EMAIL { get; set; }
+        public string DOCUMENT { get; set; }
+        public string PASSWORD_USER { get; set; }
+        public bool FL_ACTIVE { get; set; }
+    }
+}
