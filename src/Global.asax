@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="CORE.BackOffice.UI.MvcApplication" Language="C#" %>
