@@ -21,6 +21,7 @@ namespace CORE.BackOffice.UI
             Mapper.Initialize(cfg =>
             {
                 cfg.AddProfile<ViewModelToDomainMappingProfile>();
+                cfg.AddProfile<DomainToViewModelMappingProfile>();
             });
 
             // Each class of CORE.Application serves the interface I + its name.
