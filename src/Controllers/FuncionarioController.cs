@@ -275,7 +275,7 @@ namespace CORE.BackOffice.UI.Controllers
                     result,
                     status = status.ToString(),
                     title = "Dependente",
-                    message = CrossCutting.Messages.DeleteSuccess
+                    message = CrossCutting.Messages.CreateSuccess
                 });
             }
             catch (FaultException ex)
@@ -327,7 +327,7 @@ namespace CORE.BackOffice.UI.Controllers
                     result,
                     status = status.ToString(),
                     title = "Encargo",
-                    message = CrossCutting.Messages.DeleteSuccess
+                    message = CrossCutting.Messages.CreateSuccess
                 });
             }
             catch (FaultException ex)
@@ -379,7 +379,7 @@ namespace CORE.BackOffice.UI.Controllers
                     result,
                     status = status.ToString(),
                     title = "Ocorrência",
-                    message = CrossCutting.Messages.DeleteSuccess
+                    message = CrossCutting.Messages.CreateSuccess
                 });
             }
             catch (FaultException ex)
@@ -417,7 +417,7 @@ namespace CORE.BackOffice.UI.Controllers
                 {
                     status = status.ToString(),
                     title = "Dependente",
-                    result = CrossCutting.Messages.CreateSuccess
+                    result = CrossCutting.Messages.DeleteSuccess
                 });
             }
             catch (FaultException ex)
@@ -455,7 +455,7 @@ namespace CORE.BackOffice.UI.Controllers
                 {
                     status = status.ToString(),
                     title = "Encargo",
-                    result = CrossCutting.Messages.CreateSuccess
+                    result = CrossCutting.Messages.DeleteSuccess
                 });
             }
             catch (FaultException ex)
@@ -493,7 +493,7 @@ namespace CORE.BackOffice.UI.Controllers
                 {
                     status = status.ToString(),
                     title = "Documento",
-                    result = CrossCutting.Messages.CreateSuccess
+                    result = CrossCutting.Messages.DeleteSuccess
                 });
             }
             catch (FaultException ex)
@@ -531,7 +531,7 @@ namespace CORE.BackOffice.UI.Controllers
                 {
                     status = status.ToString(),
                     title = "Ocorrência",
-                    result = CrossCutting.Messages.CreateSuccess
+                    result = CrossCutting.Messages.DeleteSuccess
                 });
             }
             catch (FaultException ex)
@@ -593,7 +593,7 @@ namespace CORE.BackOffice.UI.Controllers
                
                 int contador = 0;
 
-                if (files != null)
+                if (files != null && files.Exists(f => f != null))
                 {
                   
                     foreach (var file in files)
