@@ -18,7 +18,7 @@ namespace CORE.Application
             return new SqliteConnection(ConfigurationManager.ConnectionStrings["CORE"].ConnectionString);
         }
 
-        protected static string InsertSql(string table, string columns)
+        private static string InsertSql(string table, string columns)
         {
             return string.Format("insert into {0} ({1}) values (@{2})", table, columns, columns.Replace(", ", ", @"));
         }
