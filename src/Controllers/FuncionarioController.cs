@@ -20,13 +20,13 @@ namespace CORE.BackOffice.UI.Controllers
         public FuncionarioController(IUserApplication userApplication,
                                   IProfileApplication ProfileApplication,
                                   IProfileXFormApplication ProfileXFormApplication,
-                                  IFuncionarioApplication customerApplication,
+                                  IFuncionarioApplication funcionarioApplication,
                                   IFormApplication FormApplication,
                                   IConfigurationApplication configurationApplication)
                                   : base(userApplication,
                                       ProfileApplication,
                                       ProfileXFormApplication,
-                                     customerApplication,
+                                     funcionarioApplication,
                                       FormApplication,
                                       configurationApplication)
         {
@@ -40,20 +40,20 @@ namespace CORE.BackOffice.UI.Controllers
         }
 
         [HttpGet]
-        public ActionResult IndexGet(FuncionarioFilterViewModel customerViewModel)
+        public ActionResult IndexGet(FuncionarioFilterViewModel filterViewModel)
         {
 
-            return View("Index", customerViewModel);
+            return View("Index", filterViewModel);
         }
 
         [HttpPost]
-        public PartialViewResult Index(FuncionarioFilterViewModel customerViewModel)
+        public PartialViewResult Index(FuncionarioFilterViewModel filterViewModel)
         {
             try
             {
-                var filterCustomer = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
+                var filterFuncionario = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(filterViewModel));
 
-                var funcionarios = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(filterCustomer);
+                var funcionarios = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(filterFuncionario);
 
                 if (funcionarios.Count > 0)
                 {
@@ -360,15 +360,15 @@ namespace CORE.BackOffice.UI.Controllers
             {
                 model.CreateUser = idUserCurrent;
                 model.UserModified = idUserCurrent;
-                var encargo = Mapper.Map<OcorrenciaViewModel, Ocorrencia>(model);
+                var ocorrencia = Mapper.Map<OcorrenciaViewModel, Ocorrencia>(model);
 
                 if (model.IdOcorrencia == 0)
                 {
-                    model.IdOcorrencia = _OcorrenciaApplication.Create(encargo);
+                    model.IdOcorrencia = _OcorrenciaApplication.Create(ocorrencia);
                 }
                 else
                 {
-                    _OcorrenciaApplication.Edit(encargo);
+                    _OcorrenciaApplication.Edit(ocorrencia);
                 }
 
                 var result = model;
@@ -558,11 +558,11 @@ namespace CORE.BackOffice.UI.Controllers
         }
 
         [HttpPost]
-        public ActionResult ExportToExcel(FuncionarioFilterViewModel customerViewModel)
+        public ActionResult ExportToExcel(FuncionarioFilterViewModel filterViewModel)
         {
             var gridView = new GridView();
-            var filterCustomer = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(customerViewModel));
-            var dataGrid = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(filterCustomer);
+            var filterFuncionario = _funcionarioApplication.Get(Mapper.Map<FuncionarioFilterViewModel, Funcionario>(filterViewModel));
+            var dataGrid = Mapper.Map<List<Funcionario>, List<FuncionarioViewModel>>(filterFuncionario);
 
             gridView.DataSource = dataGrid;
             gridView.DataBind();
