@@ -63,7 +63,7 @@ namespace CORE.BackOffice.UI.Controllers
             return new SelectList(_cargoApplication.Get(), "IdCargo", "Nome", selected);
         }
 
-        protected SelectList DDLoja(Guid? selected = null)
+        protected SelectList DDLLoja(Guid? selected = null)
         {
             return new SelectList(_lojaApplication.Get(), "IdLoja", "Nome", selected);
         }
@@ -94,7 +94,7 @@ namespace CORE.BackOffice.UI.Controllers
                 "PB", "PR", "PE", "PI", "RJ", "RN", "RS", "RO", "RR", "SC", "SP", "SE", "TO");
         }
 
-        protected SelectList DDLExperienviaVencer(int? selected = null)
+        protected SelectList DDLExperienciaVencer(int? selected = null)
         {
             return FixedList(selected, "Ciente", "Pendente", "Efetivado");
         }

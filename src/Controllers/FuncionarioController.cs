@@ -78,7 +78,7 @@ namespace CORE.BackOffice.UI.Controllers
             var viewModel = new FuncionarioViewModel
             {
                 Cargo = DDLCargo(),
-                Loja = DDLoja(),
+                Loja = DDLLoja(),
                 Sexo = DDLSexo(),
                 CategoriaHabilitacao = DDLCategoriaHabilitacao(),
                 EstadoCivil = DDLEstadoCivil(),
@@ -157,14 +157,14 @@ namespace CORE.BackOffice.UI.Controllers
         public ActionResult Edit(Guid Id)
         {
             var model = Mapper.Map<Funcionario, FuncionarioViewModel>(_funcionarioApplication.GetById(Id));
-            model.Loja = DDLoja(model.IdLoja);
+            model.Loja = DDLLoja(model.IdLoja);
             model.Cargo = DDLCargo(model.IdCargo);
             model.Sexo = DDLSexo(model.IdSexo);
             model.CategoriaHabilitacao = DDLCategoriaHabilitacao(model.IdCategoriaHabilitacao);
             model.EstadoCivil = DDLEstadoCivil(model.IdEstadoCivil);
             model.TipoConta = DDLTipoConta(model.IdTipoConta);
             model.Estado = DDLEstado(model.IdEstado);
-            model.ExperienviaVencer = DDLExperienviaVencer();
+            model.ExperienciaVencer = DDLExperienciaVencer();
             return View(model);
 
         }

@@ -25,7 +25,7 @@ namespace CORE.BackOffice.UI.ViewModels.Funcionario
         public int IdEstado { get; set; }
         public IEnumerable<SelectListItem> Estado { get; set; }
         public int IdExperienciaVencer { get; set; }
-        public IEnumerable<SelectListItem> ExperienviaVencer { get; set; }
+        public IEnumerable<SelectListItem> ExperienciaVencer { get; set; }
         public string SalarioBase { get; set; }
         public bool Efetivado { get; set; }
         public Guid? UserCienteVencExperiencia { get; set; }
