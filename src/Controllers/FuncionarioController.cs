@@ -111,7 +111,7 @@ namespace CORE.BackOffice.UI.Controllers
                     funcionario.UserCienteVencExperiencia = null;
                 }
 
-                var result = _funcionarioApplication.Create(funcionario);
+                _funcionarioApplication.Create(funcionario);
 
                 var status = StatusReturn.Success;
 

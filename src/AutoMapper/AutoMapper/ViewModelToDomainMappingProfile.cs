@@ -86,7 +86,7 @@ namespace CORE.BackOffice.UI.AutoMapper.AutoMapper
                .ForMember(ent => ent.FlSearch, ent => ent.MapFrom(src => src.FL_SEARCH))
                .ForMember(ent => ent.FlUpdate, ent => ent.MapFrom(src => src.FL_UPDATE))
                .ForMember(ent => ent.FlActive, ent => ent.MapFrom(src => src.FL_ACTIVE))
-               .ForMember(ent => ent.CreateUser, ent => ent.MapFrom(src => src.CREATE_USER)); ;
+               .ForMember(ent => ent.CreateUser, ent => ent.MapFrom(src => src.CREATE_USER));
             #endregion
 
             #region USER - PROFILE - FORM - FORM
